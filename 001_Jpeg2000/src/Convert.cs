@@ -20,8 +20,9 @@ namespace Jpeg2000{
             try
             {
                 using (Bitmap convertedImage =FreeImage.GetBitmap(jp2Image))
+                using (FileStream jpegFile = new FileStream(jpegPath, FileMode.Create))
                 {
-                    convertedImage.Save(jpegPath,ImageFormat.Jpeg);
+                    convertedImage.Save(jpegFile,ImageFormat.Jpeg);
                 }
             }
             finally

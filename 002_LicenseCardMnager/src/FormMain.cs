@@ -777,7 +777,7 @@ namespace LicenseCardMnager
                 for (int i = 0; i < _Gaiji.Length; i++)
                 {
                     if (_Gaiji[i] == null) continue;
-                    _Gaiji[i].Save(string.Format("{0}\\{1}_外字{2}.png",BasePath, GetDictionaryData("画像ファイル"), i + 1), System.Drawing.Imaging.ImageFormat.Png);
+                    using (FileStream fs = new FileStream(string.Format("{0}\\{1}_外字{2}.png",BasePath, GetDictionaryData("画像ファイル"), i + 1), FileMode.Create)) _Gaiji[i].Save(fs, System.Drawing.Imaging.ImageFormat.Png);
                     if (Gaiji != "")
                     {
                         Gaiji += ";";
