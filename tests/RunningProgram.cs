@@ -59,7 +59,7 @@ namespace Tests
                 if (v != null && !v.Equals(false)) return v;
                 Thread.Sleep(100);
             }
-            throw new TimeoutException("the program did not get there");
+            throw new TimeoutException("the program did not get there; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + "/" + x.Text + "/" + x.Visible)));
         }
 
         public void Place(string card) => File.Copy(Path.Combine(cards, card), Path.Combine(cards, "reader.card"), true);

@@ -13,7 +13,7 @@ namespace LicenseCardMnager
         private void FormVersion_Load(object sender, EventArgs e)
         {
             lblProduct.Text = Application.ProductName;
-            lblVersion.Text = "バージョン " + Application.ProductVersion;
+            lblVersion.Text = "バージョン " + GetType().Assembly.GetName().Version.ToString();
         }
     }
 }
