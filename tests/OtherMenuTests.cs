@@ -72,8 +72,7 @@ namespace Tests
                 Assert.Contains("NFC:Open", logText());
                 Assert.Contains("StateChange:4,カード検出待ちです。", logText());
 
-                program.Place("license.card");
-                program.Answer("1234");
+                program.Read("license.card", "1234");
                 program.Until(() => logText().Contains("免許証の番号=301234567890"));
                 program.Do(() => program.Control<Button>("BtnLogDisp").PerformClick());
                 program.Until(() => !log.Visible);

@@ -43,8 +43,7 @@ namespace Tests
                 program.TakeAway();
 
                 // A wrong PIN shows the reader's message and asks again; 一覧に追加 off only shows the card.
-                program.Place("license.card");
-                program.Answer("1111");
+                program.Read("license.card", "1111");
                 Assert.Equal("暗証番号が違います。\r\n残り2回です。\r\n", program.Answer(""));
                 program.Answer("1234");
                 program.Until(() => program.Status() == "読み取り完了しました。");
@@ -56,8 +55,7 @@ namespace Tests
 
                 // The next card is read again, and with 一覧に追加 it goes into the list.
                 program.Do(() => program.Control<CheckBox>("chkAddList").Checked = true);
-                program.Place("license.card");
-                program.Answer("1234");
+                program.Read("license.card", "1234");
                 program.Until(() => list.Items.Count == 1);
                 Assert.Equal("301234567890", program.Do(() => list.Items[0].SubItems[13].Text));
                 program.TakeAway();
@@ -88,8 +86,7 @@ namespace Tests
 
                 // キャンセル at the My Number PIN still registers the licence data with the photo.
                 program.Do(() => program.Control<PictureBox>("PicImage").Image = null);
-                program.Place("mynumber.card");
-                program.Answer("1234");
+                program.Read("mynumber.card", "1234");
                 program.Answer(null);
                 program.Until(() => program.Status() == "読み取り完了しました。");
                 Assert.Equal(1, program.Do(() => list.Items.Count));
@@ -106,13 +103,10 @@ namespace Tests
             {
                 var list = program.Control<ListView>("ListView2");
                 program.Do(() => program.Control<CheckBox>("chkAddList").Checked = true);
-                program.Place("mynumber.card");
-                program.Answer("1234");
-                program.Answer("9876");
+                program.Read("mynumber.card", "1234", "9876");
                 program.Until(() => list.Items.Count == 1);
                 program.TakeAway();
-                program.Place("license.card");
-                program.Answer("1234");
+                program.Read("license.card", "1234");
                 program.Until(() => list.Items.Count == 2);
 
                 // The My Number card's row: the card view and its changes.
@@ -150,9 +144,7 @@ namespace Tests
             using (var program = new RunningProgram())
             {
                 program.Do(() => program.Control<CheckBox>("chkAddList").Checked = true);
-                program.Place("mynumber.card");
-                program.Answer("1234");
-                program.Answer("9876");
+                program.Read("mynumber.card", "1234", "9876");
                 program.Until(() => program.Control<ListView>("ListView2").Items.Count == 1);
                 Assert.NotEmpty(Directory.GetFiles(RunningProgram.DataFolder, "temp*"));
             }

@@ -63,6 +63,13 @@ namespace Tests
         }
 
         public void Place(string card) => File.Copy(Path.Combine(cards, card), Path.Combine(cards, "reader.card"), true);
+
+        /// <summary>Places a card and answers its PIN prompts.</summary>
+        public void Read(string card, params string[] pins)
+        {
+            Place(card);
+            foreach (string pin in pins) Answer(pin);
+        }
         public void TakeAway()
         {
             File.Delete(Path.Combine(cards, "reader.card"));
