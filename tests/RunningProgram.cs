@@ -13,7 +13,7 @@ namespace Tests
 {
     /// <summary>
     /// Starts the program as Program.Main does, on a thread of its own, with the stand-in reader
-    /// watching a card file in a folder of its own, and works its forms from the test's thread.
+    /// watching a card file in a folder of its own, and works its forms on that thread from the test's.
     /// </summary>
     sealed class RunningProgram : IDisposable
     {
@@ -38,9 +38,33 @@ namespace Tests
 
             ui = new Thread(() => typeof(FormMain).Assembly.EntryPoint.Invoke(null, null));
             ui.SetApartmentState(ApartmentState.STA);
+            Form[] before = Forms();
             ui.Start();
-            Main = Until(() => Application.OpenForms.OfType<FormMain>().FirstOrDefault(x => x.IsHandleCreated), false);
-            Until(() => Status() == "カード検出待ちです。");
+            try
+            {
+                // Under Mono a form reports its handle before it records its thread, and Invoke runs on
+                // the caller's thread until then: the form is worked once it is shown and marshals.
+                Main = Until(() => Forms().Except(before).OfType<FormMain>().FirstOrDefault(x => x.IsHandleCreated && x.Visible && x.InvokeRequired), false);
+                Until(() => Status() == "カード検出待ちです。");
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        /// <summary>The forms open now, read from the test's thread while the program's may change the list.</summary>
+        private static Form[] Forms()
+        {
+            try
+            {
+                return Application.OpenForms.Cast<Form>().ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                return new Form[0];
+            }
         }
 
         public T Control<T>(string name, Form form = null) where T : Control => (T)(form ?? Main).Controls.Find(name, true).Single();
@@ -59,10 +83,15 @@ namespace Tests
                 if (v != null && !v.Equals(false)) return v;
                 Thread.Sleep(100);
             }
-            throw new TimeoutException("the program did not get there; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + "/" + x.Text + "/" + x.Visible)));
+            throw new TimeoutException("the program did not get there; open: " + string.Join(", ", Forms().Select(x => x.GetType().Name + "/" + x.Text + "/" + x.Visible)));
         }
 
-        public void Place(string card) => File.Copy(Path.Combine(cards, card), Path.Combine(cards, "reader.card"), true);
+        /// <summary>Places a card at once: the reader never sees a card file half written.</summary>
+        public void Place(string card)
+        {
+            File.Copy(Path.Combine(cards, card), Path.Combine(cards, "placing"), true);
+            File.Move(Path.Combine(cards, "placing"), Path.Combine(cards, "reader.card"));
+        }
 
         /// <summary>Places a card and answers its PIN prompts.</summary>
         public void Read(string card, params string[] pins)
@@ -102,11 +131,35 @@ namespace Tests
             Until(() => !form.Visible);
         }
 
+        /// <summary>
+        /// Closes the program within a bound. Dialogs that a failed test left open are cancelled first:
+        /// the main window ends only after them.
+        /// </summary>
         public void Dispose()
         {
-            Do(() => Main.Close());
-            ui.Join();
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    Main?.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        Form[] dialogs = Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToArray();
+                        foreach (Form dialog in dialogs) dialog.DialogResult = DialogResult.Cancel;
+                        if (dialogs.Length == 0 && Main.IsHandleCreated) Main.Close();
+                    }));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The main window is gone and its thread is ending.
+                }
+                if (ui.Join(200)) break;
+            }
             Directory.Delete(cards, true);
+            if (ui.IsAlive)
+            {
+                ui.Abort();
+                throw new TimeoutException("the program did not end");
+            }
         }
     }
 }

@@ -3,6 +3,7 @@
 //
 // The reader holds a card while the file named by the environment variable NFCREADER_CARD
 // exists: copy a card file to that name to place the card, delete it to take the card away.
+// Initialize reads NFCREADER_CARD once.
 // Paths in the card file are relative to it, so NFCREADER_CARD is best put in the folder of
 // the card files (stubs/cards).
 //
@@ -66,10 +67,11 @@ namespace NfcReader
         public event EventHandler StateChange;
         public event EventHandler CardConnected;
 
-        private static string CardPath => Environment.GetEnvironmentVariable("NFCREADER_CARD") ?? "";
+        private string cardPath = "";
 
         public uint Initialize(string key)
         {
+            cardPath = Environment.GetEnvironmentVariable("NFCREADER_CARD") ?? "";
             var worker = new Thread(Run) { IsBackground = true, Name = "NFCReader" };
             worker.Start();
             steps.Add(() => SetState(ReaderState.Initialized));
@@ -105,10 +107,10 @@ namespace NfcReader
             while (true)
             {
                 if (steps.TryTake(out Action step, RetryTimer)) step();
-                bool present = File.Exists(CardPath);
+                bool present = File.Exists(cardPath);
                 if (State == ReaderState.WaitCard && present)
                 {
-                    Load(CardPath);
+                    Load(cardPath);
                     SetState(ReaderState.CardConnected);
                     CardConnected?.Invoke(this, EventArgs.Empty);
                 }
