@@ -1641,29 +1641,37 @@ namespace LicenseCardMnager
             }
         }
         /// <summary>
-        /// Items whose image name starts with "temp_" lose the prefix. The photo and each listed
-        /// gaiji file are moved, then the column is updated so the CSV holds the final name.
+        /// Records whose image name starts with "temp_", shown in the list or hidden by its filter,
+        /// lose the prefix. The photo and each listed gaiji file are moved, then the record and its
+        /// list row are updated so the CSV holds the final name.
         /// </summary>
         private void RenameImage()
         {
-            // 表示リストのテンポラリファイル名を変更する。
+            // 全データのテンポラリファイル名を変更する。
             int SubIndex = Array.IndexOf(Common.CardItem, "画像ファイル");
-            for (int i = 0; i < ListView2.Items.Count; i++)
+            for (int i = 0; i < CardData.Count; i++)
             {
-                ListViewItem item = ListView2.Items[i];
-                if (item.SubItems[SubIndex].Text.IndexOf(TempFileName) == 0)
+                string[] item = CardData[i].SubItem;
+                if (item[SubIndex].IndexOf(TempFileName) == 0)
                 {
-                    string tempName = item.SubItems[SubIndex].Text;
-                    string newName = item.SubItems[SubIndex].Text.Substring(TempFileName.Length);
+                    string tempName = item[SubIndex];
+                    string newName = item[SubIndex].Substring(TempFileName.Length);
                     try
                     {
                         FileMove(Path.Combine(BasePath, tempName + picjpg), Path.Combine(BasePath, newName + picjpg));
-                        item.SubItems[SubIndex].Text = newName;
+                        item[SubIndex] = newName;
+                        foreach (ListViewItem row in ListView2.Items)
+                        {
+                            if (row.SubItems[SubIndex].Text == tempName)
+                            {
+                                row.SubItems[SubIndex].Text = newName;
+                            }
+                        }
 
                         int subIndex2 = Array.IndexOf(Common.CardItem, "外字");
-                        if (!string.IsNullOrEmpty(item.SubItems[subIndex2].Text))
+                        if (!string.IsNullOrEmpty(item[subIndex2]))
                         {
-                            var gaiji = item.SubItems[subIndex2].Text.Split(';');
+                            var gaiji = item[subIndex2].Split(';');
                             for (int j = 0; j < gaiji.Length; j++)
                             {
                                 FileMove(Path.Combine(BasePath, tempName + "_" + gaiji[j] + ".png"), Path.Combine(BasePath, newName + "_" + gaiji[j] + ".png"));
@@ -1710,7 +1718,7 @@ namespace LicenseCardMnager
         private void SaveDataFile(string filename)
         {
             RenameImage();
-            string retStr = GetListData(",");
+            string retStr = GetHeaderString(",") + "\r\n" + string.Concat(CardData.Select(x => string.Join(",", x.SubItem.Take(Common.CardItem.Length)) + "\r\n"));
             using (StreamWriter sw = new StreamWriter(filename, false, Encoding.GetEncoding("shift-jis")))
             {
                 sw.Write(retStr);
@@ -2117,8 +2125,9 @@ namespace LicenseCardMnager
                         SaveDataFile(sfd.FileName);
                         // Saving to another folder copies every .jpg and .png across before the
                         // backups in the old folder are restored. The new folder gets the current
-                        // images, and the old one returns to its previous state. BasePath changes
-                        // only after that.
+                        // images, and the old one returns to its previous state. In the same folder
+                        // the new file keeps the current images, and the backups are deleted as a
+                        // save does. BasePath changes only after that.
                         if (BasePath != Path.GetDirectoryName(sfd.FileName))
                         {
                             // 画像データを引き渡す。
@@ -2131,6 +2140,10 @@ namespace LicenseCardMnager
                             {
                                 File.Copy(file, toFolder + "\\" + Path.GetFileName(file), true);
                             }
+                        }
+                        else
+                        {
+                            DeleteBkupImage();
                         }
                         RestoreImage();
                         DataFile = sfd.FileName;
