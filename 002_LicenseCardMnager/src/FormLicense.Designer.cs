@@ -116,7 +116,7 @@ namespace LicenseCardMnager
             this.BtnMailto.TabIndex = 8;
             this.BtnMailto.Text = "申請メール作成";
             this.BtnMailto.UseVisualStyleBackColor = true;
-            this.BtnMailto.Click += new System.EventHandler(this.BtnMaillto_Click);
+            this.BtnMailto.Click += new System.EventHandler(this.BtnMailto_Click);
             // 
             // txtID2
             // 

@@ -193,7 +193,7 @@ namespace LicenseCardMnager
             BtnChg.Enabled = false;
         }
 
-        private void BtnMaillto_Click(object sender, EventArgs e)
+        private void BtnMailto_Click(object sender, EventArgs e)
         {
             string body = "mailto:<contact@license-desk.example>?subject=運転免許管理くん ライセンス申請&body=株式会社　サンプル商会御中%0D%0A%0D%0A運転免許管理くんの下記ライセンスを申請致します。%0D%0A%0D%0Aライセンス:";
             // Enterprise is preset only for License 2, or License 1 with no transfer pending.

@@ -1139,7 +1139,7 @@ namespace LicenseCardMnager
                     // 既存データと比較
                     var card = CardData.Find(x => (x.GetItem("免許証の番号") == GetDictionaryData("免許証の番号")));
                     // The old record is matched by licence number. Its files are backed up while
-                    // it is still in CardData, because ImageDelte acts only when exactly one
+                    // it is still in CardData, because ImageDelete acts only when exactly one
                     // record uses the name.
                     if (card != null)
                     {
@@ -1156,14 +1156,14 @@ namespace LicenseCardMnager
                                 Card.SubItem[37] = card.SubItem[37];
                                 if (card.SubItem[12].IndexOf("マイナ") == -1)
                                 {
-                                    ImageTmepCopy(card.SubItem[38], Card.SubItem[38]);
+                                    ImageTempCopy(card.SubItem[38], Card.SubItem[38]);
                                 }
                             }
                             else if (Card.SubItem[38] == card.SubItem[38])
                             {
                                 // When the image name is the same as before, only the old photo is
                                 // backed up; the gaiji files under that name are kept.
-                                ImageDelte(card.SubItem[38],false);
+                                ImageDelete(card.SubItem[38],false);
                             }
                         }
 
@@ -1171,7 +1171,7 @@ namespace LicenseCardMnager
                         // backups.
                         if (Card.SubItem[38] != card.SubItem[38])
                         {
-                            ImageDelte(card.SubItem[38]);
+                            ImageDelete(card.SubItem[38]);
                         }
                     }
                 }
@@ -1793,7 +1793,7 @@ namespace LicenseCardMnager
                     ts = dt - DateTime.Now;
                 }
 
-                if (SybetuCheck(CardData[i], syubetsu))
+                if (SyubetuCheck(CardData[i], syubetsu))
                 {
                     if (!kigen || (kigen && ts.Days < 60))
                     {
@@ -1846,7 +1846,7 @@ namespace LicenseCardMnager
         /// A record passes when any checked category is held. Flag i reads column i+17, and the
         /// last flag also reads column 31. With no flag checked, nothing passes.
         /// </summary>
-        private bool SybetuCheck(CardInfo info, bool[] syubetsu)
+        private bool SyubetuCheck(CardInfo info, bool[] syubetsu)
         {
             for (int i = 0; i < syubetsu.Length; i++)
             {
@@ -1986,7 +1986,7 @@ namespace LicenseCardMnager
             {
                 ListViewItem item = ListView2.SelectedItems[i];
                 // This runs before RemoveAll so the record still counts as the image's only user.
-                ImageDelte(GetSubItem(item, "画像ファイル"), true);
+                ImageDelete(GetSubItem(item, "画像ファイル"), true);
                 CardData.RemoveAll(x => (x.GetItem("No") == GetSubItem(item, "No")));
 
                 IsChange = true;
@@ -1999,7 +1999,7 @@ namespace LicenseCardMnager
         /// Nothing happens unless exactly one record uses the name, so callers must run this before
         /// removing that record. The "_*.jpg" pattern matches "&lt;name&gt;_写真.jpg".
         /// </summary>
-        private void ImageDelte(string ImageName, bool gaiji = true)
+        private void ImageDelete(string ImageName, bool gaiji = true)
         {
             try
             {
@@ -2026,7 +2026,7 @@ namespace LicenseCardMnager
             {
             }
         }
-        private void ImageTmepCopy(string srcName, string destName)
+        private void ImageTempCopy(string srcName, string destName)
         {
             try
             {
