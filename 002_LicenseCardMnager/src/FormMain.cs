@@ -678,10 +678,10 @@ namespace LicenseCardMnager
                     _CardInfo.Add("画像ファイル", FileName);
                     File.Copy(BasePath + TempFile, Path.Combine(BasePath, FileName + picjpg), true);
 
-                    var hensu = GetDictionaryData("変更事項");
-                    if (hensu != "")
+                    var henkou = GetDictionaryData("変更事項");
+                    if (henkou != "")
                     {
-                        _Henkou = hensu.Split(';').ToList();
+                        _Henkou = henkou.Split(';').ToList();
                     }
                     AddCardInfo(_CardInfo, true);
                     StatusLabel1.Text = "読み取り完了しました。";
@@ -874,15 +874,15 @@ namespace LicenseCardMnager
             _Honseki = honseki;
 
             // 本籍変更事項取得
-            List<string> accessHomseki;
-            ret = nfc.GetHenkouData(out accessHomseki, true);
+            List<string> accessHonsekiHenkou;
+            ret = nfc.GetHenkouData(out accessHonsekiHenkou, true);
             if (ret != 0)
             {
                 StatusLabel1.Text = nfc.GeErrorMessage(ret);
                 return false;
             }
-            _CardInfo.Add("本籍変更事項", List2String(accessHomseki));
-            _Honseki_henkou = accessHomseki;
+            _CardInfo.Add("本籍変更事項", List2String(accessHonsekiHenkou));
+            _Honseki_henkou = accessHonsekiHenkou;
             // 写真取得
             byte[] picjp2;
             ret = nfc.GetPicture(out picjp2);
@@ -901,7 +901,7 @@ namespace LicenseCardMnager
         /// converter takes file paths. That name also matches the "temp*.*" clean-up on close.
         /// Failures show a message box and are not returned, so callers carry on without a photo.
         /// </summary>
-        private void SavePicture(byte[] picjp2, string png_path)
+        private void SavePicture(byte[] picjp2, string jpeg_path)
         {
             try
             {
@@ -914,7 +914,7 @@ namespace LicenseCardMnager
                         writer.Close();
                     }
                 }
-                Jpeg2000.Convert.ToJpeg(file_path, png_path);
+                Jpeg2000.Convert.ToJpeg(file_path, jpeg_path);
             }
             catch (Exception ex)
             {
@@ -1005,12 +1005,12 @@ namespace LicenseCardMnager
             GaijiDispose();
             if (gaiji == "") return null;
 
-            var arry = gaiji.Split(';');
-            Image[] gaiji_img = new Image[arry.Length];
+            var names = gaiji.Split(';');
+            Image[] gaiji_img = new Image[names.Length];
 
-            for (int i = 0; i < arry.Length; i++)
+            for (int i = 0; i < names.Length; i++)
             {
-                string gaijiname = string.Format("{0}\\{1}_{2}.png", BasePath, FileName, arry[i]) ;
+                string gaijiname = string.Format("{0}\\{1}_{2}.png", BasePath, FileName, names[i]) ;
                 gaiji_img[i] = null;
                 if (File.Exists(gaijiname))
                 {
@@ -1395,44 +1395,44 @@ namespace LicenseCardMnager
         /// Starts at 14 pt and steps down by 2 until the text fits or the size reaches 8, so it
         /// tries 14, 12, 10, 8 at most. The label is then re-centred vertically on TopCenter.
         /// </summary>
-        private void GaijiLabelSet(ref GaijiLabel labal, string Text, int TopCenter)
+        private void GaijiLabelSet(ref GaijiLabel label, string Text, int TopCenter)
         {
             Label lbl = new Label
             {
-                Font = new Font(labal.Font.FontFamily, 14f),
+                Font = new Font(label.Font.FontFamily, 14f),
                 BorderStyle = BorderStyle.None,
                 Text = Text
             };
-            while (lbl.PreferredWidth > labal.Width && lbl.Font.Size > 8)
+            while (lbl.PreferredWidth > label.Width && lbl.Font.Size > 8)
             {
-                lbl.Font = new Font(labal.Font.FontFamily, lbl.Font.Size - 2);
+                lbl.Font = new Font(label.Font.FontFamily, lbl.Font.Size - 2);
             }
-            labal.Font = new Font(labal.Font.FontFamily, lbl.Font.Size);
+            label.Font = new Font(label.Font.FontFamily, lbl.Font.Size);
 
-            labal.Height = lbl.PreferredHeight;
-            labal.Text = Text;
-            labal.Top = TopCenter - labal.Height / 2;
+            label.Height = lbl.PreferredHeight;
+            label.Text = Text;
+            label.Top = TopCenter - label.Height / 2;
         }
         /// <summary>
         /// Same fitting as GaijiLabelSet, for a plain Label.
         /// </summary>
-        private void LabelSet(ref Label labal, string Text, int TopCenter)
+        private void LabelSet(ref Label label, string Text, int TopCenter)
         {
             Label lbl = new Label
             {
-                Font = new Font(labal.Font.FontFamily, 14f),
+                Font = new Font(label.Font.FontFamily, 14f),
                 BorderStyle = BorderStyle.None,
                 Text = Text
             };
-            while (lbl.PreferredWidth > labal.Width && lbl.Font.Size > 8)
+            while (lbl.PreferredWidth > label.Width && lbl.Font.Size > 8)
             {
-                lbl.Font = new Font(labal.Font.FontFamily, lbl.Font.Size - 2);
+                lbl.Font = new Font(label.Font.FontFamily, lbl.Font.Size - 2);
             }
-            labal.Font = new Font(labal.Font.FontFamily, lbl.Font.Size);
+            label.Font = new Font(label.Font.FontFamily, lbl.Font.Size);
 
-            labal.Height = lbl.PreferredHeight;
-            labal.Text = Text;
-            labal.Top = TopCenter - labal.Height / 2;
+            label.Height = lbl.PreferredHeight;
+            label.Text = Text;
+            label.Top = TopCenter - label.Height / 2;
         }
 
         private string GetSubItem(ListViewItem item, string ItemName)
@@ -1619,8 +1619,8 @@ namespace LicenseCardMnager
                 {
                     if (sr.Peek() > -1)
                     {
-                        var colum = sr.ReadLine().Split(',');
-                        if (colum[0] != "氏名" || colum[4] != "有効期間の末日") return false;
+                        var columns = sr.ReadLine().Split(',');
+                        if (columns[0] != "氏名" || columns[4] != "有効期間の末日") return false;
                     }
                     while (sr.Peek() > -1)
                     {
