@@ -542,7 +542,7 @@ namespace LicenseCardMnager
                     StatusLabel1.Text = nfc.GeErrorMessage(ret);
 
                     // 暗証番号エラー時
-                    switch ((int)ret)
+                    switch (ret)
                     {
                         case 0x6283:
                         case 0x6300:
@@ -2242,9 +2242,8 @@ namespace LicenseCardMnager
                     bitmap.UnlockBits(bmpData);
                     return img;
                 }
-                IntPtr ptr = bmpData.Scan0;
                 byte[] values = new byte[bmpData.Stride * img.Height];
-                Marshal.Copy(ptr, values, 0, values.Length);
+                Marshal.Copy(bmpData.Scan0, values, 0, values.Length);
 
                 int i;
                 for (i = bmpData.Height - 1; i >= 0; i--)
