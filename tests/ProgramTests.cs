@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The jobs of the main window, as a user does them with the stand-in reader and the sample cards.</summary>
+    /// <summary>The main window, as a user works it with the stand-in reader and the sample cards.</summary>
     public class ProgramTests
     {
         [Fact]
